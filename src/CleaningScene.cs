@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.SceneManagement; 
+using UnityEngine.UI;
+using Firebase.Analytics;
+/// <summary>
+/// Screen that shows a face-care tool and tweens it onto the face, plus buttons back to level
+/// selection. Each tool field must be assigned in the Inspector.
+/// </summary>
+public class CleaningScene : MonoBehaviour {
+ public GameObject Leafpicker, PimpleRemover, Tissue, Magnifier, Chracter1, chracter2;
+	void Start () {
+
+		
+	}
+	
+	public void onLeafPickerClick () {
+		Leafpicker.SetActive (true);
+		// Rotate and move both take 0.5 s linearly, so the tool turns and slides in together.
+		iTween.RotateTo (Leafpicker, iTween.Hash ("z", (float)0, "time", .5f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (Leafpicker, iTween.Hash ("x", (float)-2.050405, "y", (float)-1.787607, "time", .5f, "easetype", iTween.EaseType.linear));
+	}
+	public void onTissueClick () {
+		Tissue.SetActive (true);
+		// The tissue alone turns to 90 degrees on z; the other tools end at 0.
+		iTween.RotateTo (Tissue, iTween.Hash ("z", (float)90, "time", .5f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (Tissue, iTween.Hash ("x", (float)-2.050405, "y", (float)-1.787607, "time", .5f, "easetype", iTween.EaseType.linear));
+	}
+	public void onPimpleRemoverClick () {
+		PimpleRemover.SetActive (true);
+		iTween.RotateTo (PimpleRemover, iTween.Hash ("z", (float)0, "time", .5f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (PimpleRemover, iTween.Hash ("x", (float)-2.050405, "y", (float)-1.787607, "time", .5f, "easetype", iTween.EaseType.linear));
+	}
+	public void onMagnifierClick () {
+		Magnifier.SetActive (true);
+		iTween.RotateTo (Magnifier, iTween.Hash ("z", (float)0, "time", .5f, "easetype", iTween.EaseType.linear));
+		// The magnifier stops at y -1.487, about 0.3 above the spot the other tools share.
+		iTween.MoveTo (Magnifier, iTween.Hash ("x", (float)-2.050405, "y", (float)-1.487, "time", .5f, "easetype", iTween.EaseType.linear));
+	}
+	public void onBackButtonClick(){
+		Application.LoadLevel("LevelSelection");
+	}
+	public void onNextButtonClick(){
+		int i;
+		// The value read here goes unused; this button loads the same scene as Back.
+		i = PlayerPrefs.GetInt ("GameLevel");
+		Application.LoadLevel("LevelSelection");
+	}
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class FadeinOut : MonoBehaviour
+{
+
+    bool isFadeOut;
+    /// <summary>
+    /// Starts by lowering alpha, despite the flag name; the two flags are never both true.
+    /// </summary>
+    bool isFadein = true;
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (isFadein)
+        {
+            gameObject.GetComponent<tk2dSprite>().color = new Color(gameObject.GetComponent<tk2dSprite>().color.r,
+                        gameObject.GetComponent<tk2dSprite>().color.g,
+                        gameObject.GetComponent<tk2dSprite>().color.b,
+                        (gameObject.GetComponent<tk2dSprite>().color.a) - 0.01f);
+            // At 0.01 per frame a full fade takes about 100 frames each way, so the speed depends
+            // on frame rate.
+            if (gameObject.GetComponent<tk2dSprite>().color.a < .01)
+            {
+                isFadein = false;
+                isFadeOut = true;
+            }
+        }
+        if (isFadeOut)
+        {
+            gameObject.GetComponent<tk2dSprite>().color = new Color(gameObject.GetComponent<tk2dSprite>().color.r,
+                        gameObject.GetComponent<tk2dSprite>().color.g,
+                        gameObject.GetComponent<tk2dSprite>().color.b,
+                        (gameObject.GetComponent<tk2dSprite>().color.a) + 0.01f);
+            // Turns around just above 0.99 so alpha stays within about 0 to 1.
+            if (gameObject.GetComponent<tk2dSprite>().color.a > .99)
+            {
+                isFadein = true;
+                isFadeOut = false;
+            }
+        }
+	}
+}

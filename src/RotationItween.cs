@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class RotationItween : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	  // Rotates to 180 degrees on z and back, one second each way, forever.
+	  iTween.RotateTo(gameObject,iTween.Hash("z",180f,"time",1.0f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.pingPong));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
