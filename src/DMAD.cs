@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using GoogleMobileAds.Api;
 
-public enum GameAccount { OXOGAME, NORBEVIO, SYNELIO3D}
-public enum BannerType { BANNER, IAB_BANNER, LEADERBOARD, MEDIUM_RECTANGLE, SMART_BANNER }
 
 /// <summary>
 /// Persistent ad manager: one instance owns the banner, two interstitials and the shared
@@ -132,6 +130,7 @@ public class DMAD : MonoBehaviour
 
     public void LogScreen(string title)
     {
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(title);
     }
 
     //________________________________________________________banners____________________________________________________________________________

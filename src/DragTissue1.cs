@@ -108,7 +108,7 @@ public class DragTissue1 : MonoBehaviour
         TissueButton.GetComponent<tk2dButton>().enabled = false;
         PimpleButton.GetComponent<tk2dButton>().enabled = true;
         iTween.MoveTo(gameObject, iTween.Hash("x", -8f, "y", -1.787607f, "time", 0.3f, "easetype", iTween.EaseType.linear));
-        Destroy(gameObject.GetComponent<DragTissue>());
+        Destroy(gameObject.GetComponent<DragTissue1>());
     }
 
 }

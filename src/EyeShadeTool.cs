@@ -116,10 +116,7 @@ public class EyeShadeTool : MonoBehaviour
     }
     public void OpenCamera()
     {
-
-      
-
-
+        CameraButton.SetActive(true);
     }
 
    

@@ -5,9 +5,9 @@ using Firebase.Analytics;
 public enum GameAccount
 {
     /// <summary>
-    /// SYNELIO is 0 and the default, and the other two take 1 and 2 by order.
+    /// OXOGAME is 0 and the default, and the other two take 1 and 2 by order.
     /// </summary>
-    SYNELIO=0,
+    OXOGAME=0,
     NORBEVIO,
     SYNELIO3D
 }

@@ -30,15 +30,12 @@ public class moveTo : MonoBehaviour
         // units to the right of where it starts.
         if (MoveByFlag)
         {
-            // The freeze branches pass the object's current world coordinate as the frozen axis;
-            // in MoveBy that is an offset, not a hold, so the axis still moves by that amount
-            // unless it is 0.
             if (freezYpos)
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y",this.gameObject.transform.position.y,
+                                                            "y",0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear
                                                            ));
@@ -48,7 +45,7 @@ public class moveTo : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                           "x", this.gameObject.transform.position.x,
+                                                           "x", 0f,
                                                            "y", yPos,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear
@@ -76,7 +73,7 @@ public class moveTo : MonoBehaviour
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y", this.gameObject.transform.position.y,
+                                                            "y", 0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear,
                                                             "loopType",iTween.LoopType.pingPong
@@ -88,7 +85,7 @@ public class moveTo : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                             "x", this.gameObject.transform.position.x,
+                                                             "x", 0f,
                                                              "y", yPos,
                                                              "time", time,
                                                              "easeType", iTween.EaseType.linear,
@@ -211,7 +208,7 @@ public class moveTo : MonoBehaviour
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y", this.gameObject.transform.position.y,
+                                                            "y", 0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear
                                                            ));
@@ -221,7 +218,7 @@ public class moveTo : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                            "x", this.gameObject.transform.position.x,
+                                                            "x", 0f,
                                                             "y", yPos,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear
@@ -248,7 +245,7 @@ public class moveTo : MonoBehaviour
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y", this.gameObject.transform.position.y,
+                                                            "y", 0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear,
                                                             "loopType", iTween.LoopType.pingPong
@@ -259,7 +256,7 @@ public class moveTo : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                             "x", this.gameObject.transform.position.x,
+                                                             "x", 0f,
                                                              "y", yPos,
                                                              "time", time,
                                                              "easeType", iTween.EaseType.linear,

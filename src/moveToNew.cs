@@ -38,7 +38,7 @@ public class moveToNew : MonoBehaviour
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y", this.gameObject.transform.position.y,
+                                                            "y", 0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear
                                                            ));
@@ -48,7 +48,7 @@ public class moveToNew : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                           "x", this.gameObject.transform.position.x,
+                                                           "x", 0f,
                                                            "y", yPos,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear
@@ -76,7 +76,7 @@ public class moveToNew : MonoBehaviour
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y", this.gameObject.transform.position.y,
+                                                            "y", 0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear,
                                                             "loopType", iTween.LoopType.pingPong
@@ -88,7 +88,7 @@ public class moveToNew : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                             "x", this.gameObject.transform.position.x,
+                                                             "x", 0f,
                                                              "y", yPos,
                                                              "time", time,
                                                              "easeType", iTween.EaseType.linear,
@@ -197,7 +197,7 @@ public class moveToNew : MonoBehaviour
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
                                                             "x", xPos,
-                                                            "y", this.gameObject.transform.position.y,
+                                                            "y", 0f,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear,
                                                             "oncompletetarget",this.gameObject,
@@ -209,7 +209,7 @@ public class moveToNew : MonoBehaviour
             {
                 iTween.MoveBy(this.gameObject, iTween.Hash(
 
-                                                            "x", this.gameObject.transform.position.x,
+                                                            "x", 0f,
                                                             "y", yPos,
                                                             "time", time,
                                                             "easeType", iTween.EaseType.linear,

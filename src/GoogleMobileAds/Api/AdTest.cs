@@ -60,7 +60,7 @@ public class AdTest : MonoBehaviour
      
         if (GUI.Button(rcButton2, "Show Banner"))
         {
-            // LogScreen has an empty body, so this call has no effect.
+            // LogScreen records the title as an analytics event.
             DMAD.Instance.LogScreen("Show Banner");
             DMAD.Instance.ShowBanner();
         }

@@ -1,0 +1,195 @@
+// Stand-in for Google's mobile ad plug-in: no ad is fetched or shown. Loading marks an ad loaded,
+// showing uses it up, and each event comes on a later frame, as the real plug-in delivers them.
+// Every call is printed to the log.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        Top,
+        Bottom
+    }
+
+    public sealed class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize("Banner");
+        public static readonly AdSize MediumRectangle = new AdSize("MediumRectangle");
+        public static readonly AdSize IABBanner = new AdSize("IABBanner");
+        public static readonly AdSize Leaderboard = new AdSize("Leaderboard");
+        public static readonly AdSize SmartBanner = new AdSize("SmartBanner");
+
+        readonly string name;
+
+        AdSize(string name)
+        {
+            this.name = name;
+        }
+
+        public override string ToString()
+        {
+            return name;
+        }
+    }
+
+    public sealed class AdRequest
+    {
+        public const string TestDeviceSimulator = "SIMULATOR";
+
+        AdRequest()
+        {
+        }
+
+        public sealed class Builder
+        {
+            readonly List<string> testDevices = new List<string>();
+
+            public Builder AddTestDevice(string deviceId)
+            {
+                testDevices.Add(deviceId);
+                return this;
+            }
+
+            public AdRequest Build()
+            {
+                return new AdRequest();
+            }
+        }
+    }
+
+    public class Reward : EventArgs
+    {
+        public string Type { get; set; }
+        public double Amount { get; set; }
+    }
+
+    public class CustomNativeEventArgs : EventArgs
+    {
+    }
+
+    public class BannerView
+    {
+        readonly string adUnitId;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position)
+        {
+            this.adUnitId = adUnitId;
+            Debug.Log("[ads] banner " + adUnitId + " created " + adSize + " at " + position);
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            Debug.Log("[ads] banner " + adUnitId + " load");
+            Host.Post(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+        }
+
+        public void Show()
+        {
+            Debug.Log("[ads] banner " + adUnitId + " shown");
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("[ads] banner " + adUnitId + " destroyed");
+        }
+    }
+
+    public class InterstitialAd
+    {
+        readonly string adUnitId;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        public InterstitialAd(string adUnitId)
+        {
+            this.adUnitId = adUnitId;
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            Debug.Log("[ads] interstitial " + adUnitId + " load");
+            Host.Post(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void Show()
+        {
+            if (!loaded)
+                return;
+            loaded = false;
+            Debug.Log("[ads] interstitial " + adUnitId + " shown");
+            Host.Post(() =>
+            {
+                OnAdOpening?.Invoke(this, EventArgs.Empty);
+                Host.Post(() => OnAdClosed?.Invoke(this, EventArgs.Empty));
+            });
+        }
+    }
+
+    public class RewardBasedVideoAd
+    {
+        internal static RewardBasedVideoAd instance;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        public static RewardBasedVideoAd Instance
+        {
+            get { return instance ?? (instance = new RewardBasedVideoAd()); }
+        }
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            loaded = true;
+            Debug.Log("[ads] rewarded video " + adUnitId + " load");
+            Host.Post(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void Show()
+        {
+            if (!loaded)
+                return;
+            loaded = false;
+            Debug.Log("[ads] rewarded video shown");
+            Host.Post(() =>
+            {
+                OnAdOpening?.Invoke(this, EventArgs.Empty);
+                OnAdStarted?.Invoke(this, EventArgs.Empty);
+                Host.Post(() =>
+                {
+                    OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+                    OnAdClosed?.Invoke(this, EventArgs.Empty);
+                });
+            });
+        }
+    }
+}

@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of every test: a clean world with a main camera, and the host's part of building a scene.
+/// </summary>
+public abstract class World
+{
+    protected World()
+    {
+        Host.Reset();
+        Host.Echo = false;
+        typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        GameObject cam = Make("Main Camera", 0, 0);
+        cam.tag = "MainCamera";
+        cam.transform.position = new Vector3(0, 0, -10);
+        cam.AddComponent<Camera>();
+    }
+
+    /// <summary>An object at (x, y), optionally under a parent, with the named components.</summary>
+    protected static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+            go.transform.parent = parent.transform;
+        go.transform.position = new Vector3(x, y, 0);
+        foreach (Type t in components)
+            go.AddComponent(t);
+        return go;
+    }
+
+    protected static GameObject Hidden(string name, float x = 0, float y = 0, GameObject parent = null, params Type[] components)
+    {
+        GameObject go = Make(name, x, y, parent, components);
+        go.SetActive(false);
+        return go;
+    }
+
+    /// <summary>A tool as a scene holds one: collider, animator, sound and sprite.</summary>
+    protected static GameObject Tool(string name, float x, float y, params Type[] scripts)
+    {
+        GameObject go = Make(name, x, y, null, typeof(BoxCollider), typeof(Animator), typeof(AudioSource), typeof(tk2dSprite), typeof(MeshRenderer));
+        foreach (Type t in scripts)
+            go.AddComponent(t);
+        return go;
+    }
+
+    protected static Vector3 At(float x, float y)
+    {
+        return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
+    }
+
+    protected static void Press(GameObject go)
+    {
+        Host.Press(At(go.transform.position.x, go.transform.position.y));
+    }
+
+    /// <summary>Presses the object and drags it onto the point, in two steps.</summary>
+    protected static void DragOnto(GameObject go, float x, float y)
+    {
+        Press(go);
+        Vector3 from = go.transform.position;
+        Host.Drag(At((from.x + x) / 2, (from.y + y) / 2));
+        Host.Drag(At(x, y));
+    }
+
+    protected static bool Logged(string text)
+    {
+        return Host.Log.Any(l => l.Contains(text));
+    }
+
+    protected static int Count(string text)
+    {
+        return Host.Log.Count(l => l.Contains(text));
+    }
+
+    protected static float Alpha(GameObject go)
+    {
+        return go.GetComponent<tk2dSprite>().color.a;
+    }
+
+    protected static void SetAlpha(GameObject go, float a)
+    {
+        go.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, a);
+    }
+
+    protected static float Bar(GameObject bar)
+    {
+        return bar.transform.GetChild(0).localScale.y;
+    }
+
+    protected static bool On<T>(GameObject go) where T : Behaviour
+    {
+        return go.GetComponent<T>().enabled;
+    }
+
+    protected static void Near(float expected, float actual, float tolerance = 0.02f)
+    {
+        Assert.InRange(actual, expected - tolerance, expected + tolerance);
+    }
+}
