@@ -15,6 +15,9 @@ public abstract class World
     {
         Host.Reset();
         Host.Echo = false;
+        Host.Scenes.AddRange(new[] { "MainMenu", "CharacterSelection", "Storyscene", "LevelSelection", "CheckupScene",
+            "CleaningScene", "CleansingScene", "PimpleremovelScene", "WrinkleScene", "SkinPressing", "SkinCuttingScene",
+            "BandageScene", "FinalScene" });
         typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         GameObject cam = Make("Main Camera", 0, 0);
         cam.tag = "MainCamera";
@@ -67,6 +70,14 @@ public abstract class World
         Vector3 from = go.transform.position;
         Host.Drag(At((from.x + x) / 2, (from.y + y) / 2));
         Host.Drag(At(x, y));
+    }
+
+    /// <summary>Clicks a button handler and returns the scene loaded at the end of the frame.</summary>
+    protected static string Loads(Action click)
+    {
+        click();
+        Host.Frame();
+        return Application.loadedLevelName;
     }
 
     protected static bool Logged(string text)
