@@ -37,6 +37,26 @@ public abstract class World
         return go;
     }
 
+    /// <summary>Adds the script and gives each of its unset GameObject fields a hidden object of that name.</summary>
+    protected static T Script<T>(GameObject go = null) where T : MonoBehaviour
+    {
+        T script = (go ?? Make(typeof(T).Name)).AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (f.FieldType == typeof(GameObject) && f.GetValue(script) == null)
+                f.SetValue(script, Hidden(f.Name));
+        }
+        return script;
+    }
+
+    /// <summary>Gives the object n children, named after it with their index.</summary>
+    protected static GameObject Children(GameObject go, int n, params Type[] components)
+    {
+        for (int i = 0; i < n; i++)
+            Make(go.name + i, go.transform.position.x, go.transform.position.y, go, components);
+        return go;
+    }
+
     protected static GameObject Hidden(string name, float x = 0, float y = 0, GameObject parent = null, params Type[] components)
     {
         GameObject go = Make(name, x, y, parent, components);
