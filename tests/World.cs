@@ -73,6 +73,45 @@ public abstract class World
         return go;
     }
 
+    /// <summary>The next tool of a chain: its collider and animator off until unlocked.</summary>
+    protected static GameObject Locked(string name)
+    {
+        GameObject go = Tool(name, 6, -6);
+        go.GetComponent<BoxCollider>().enabled = false;
+        go.GetComponent<Animator>().enabled = false;
+        return go;
+    }
+
+    protected static bool Unlocked(GameObject go)
+    {
+        return On<BoxCollider>(go) && On<Animator>(go);
+    }
+
+    /// <summary>Moves the object to (x, y) and gives it the components, shown or not as it was.</summary>
+    protected static GameObject Place(GameObject go, float x, float y, params Type[] components)
+    {
+        go.transform.position = new Vector3(x, y, 0);
+        foreach (Type t in components)
+            go.AddComponent(t);
+        return go;
+    }
+
+    /// <summary>The characters root: child 0 is the character, with its plain and treated looks.</summary>
+    protected static GameObject Characters()
+    {
+        GameObject root = Make("Characters");
+        GameObject character = Make("Character", 0, 0, root);
+        Make("Look", 0, 0, character);
+        Hidden("TreatedLook", 0, 0, character);
+        return root;
+    }
+
+    protected static bool Treated(GameObject characters)
+    {
+        Transform c = characters.transform.GetChild(0);
+        return !c.GetChild(0).gameObject.activeSelf && c.GetChild(1).gameObject.activeSelf;
+    }
+
     protected static Vector3 At(float x, float y)
     {
         return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
@@ -110,6 +149,11 @@ public abstract class World
         return Host.Log.Count(l => l.Contains(text));
     }
 
+    protected static float X(GameObject go)
+    {
+        return go.transform.position.x;
+    }
+
     protected static float Alpha(GameObject go)
     {
         return go.GetComponent<tk2dSprite>().color.a;
@@ -128,6 +172,12 @@ public abstract class World
     protected static bool On<T>(GameObject go) where T : Behaviour
     {
         return go.GetComponent<T>().enabled;
+    }
+
+    protected static void NearAt(GameObject go, float x, float y)
+    {
+        Near(x, go.transform.position.x, 0.01f);
+        Near(y, go.transform.position.y, 0.01f);
     }
 
     protected static void Near(float expected, float actual, float tolerance = 0.02f)
