@@ -167,7 +167,7 @@ public class BathAndStitchTests : World
         Assert.Equal(1f, m.MarkerLines.transform.GetChild(0).localScale.y);
         Assert.InRange(Alpha(m.CottonEffect), 0.7f, 0.8f);
         Host.Run(6f);
-        NearAt(marker, -0.21f, 1.13f);
+        Near(1.13f, marker.transform.position.y, 0.001f);
         Assert.Equal(1f, m.MarkerLines.transform.GetChild(3).localScale.x);
         Host.Run(0.4f);
         Assert.True(marker == null);

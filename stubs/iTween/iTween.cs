@@ -136,7 +136,8 @@ public class iTween : MonoBehaviour
         if (!isRunning)
             return;
         elapsed += Time.deltaTime;
-        float k = duration <= 0f ? 1f : Math.Min(elapsed / duration, 1f);
+        // A tween of n frames ends on its nth frame, whatever the float sum of the frame times.
+        float k = elapsed >= duration - 1e-4f ? 1f : elapsed / duration;
         Vector3 now = Value;
         Vector3 lerp = from + (to - from) * k;
         Value = new Vector3(axes[0] ? lerp.x : now.x, axes[1] ? lerp.y : now.y, axes[2] ? lerp.z : now.z);
