@@ -102,10 +102,38 @@ namespace GoogleMobileAds.Api
         }
     }
 
+    /// <summary>The loaded state of a full-screen ad: loading marks it loaded, showing uses it up.</summary>
+    sealed class FullScreenState
+    {
+        bool loaded;
+
+        internal bool IsLoaded
+        {
+            get { return loaded; }
+        }
+
+        internal void Load(string ad, Action raiseLoaded)
+        {
+            loaded = true;
+            Debug.Log("[ads] " + ad + " load");
+            Host.Post(raiseLoaded);
+        }
+
+        /// <summary>Uses up a loaded ad and says so; false when none is loaded.</summary>
+        internal bool Use(string ad)
+        {
+            if (!loaded)
+                return false;
+            loaded = false;
+            Debug.Log("[ads] " + ad + " shown");
+            return true;
+        }
+    }
+
     public class InterstitialAd
     {
         readonly string adUnitId;
-        bool loaded;
+        readonly FullScreenState state = new FullScreenState();
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -120,22 +148,18 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
-            Debug.Log("[ads] interstitial " + adUnitId + " load");
-            Host.Post(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+            state.Load("interstitial " + adUnitId, () => OnAdLoaded?.Invoke(this, EventArgs.Empty));
         }
 
         public bool IsLoaded()
         {
-            return loaded;
+            return state.IsLoaded;
         }
 
         public void Show()
         {
-            if (!loaded)
+            if (!state.Use("interstitial " + adUnitId))
                 return;
-            loaded = false;
-            Debug.Log("[ads] interstitial " + adUnitId + " shown");
             Host.Post(() =>
             {
                 OnAdOpening?.Invoke(this, EventArgs.Empty);
@@ -147,7 +171,7 @@ namespace GoogleMobileAds.Api
     public class RewardBasedVideoAd
     {
         internal static RewardBasedVideoAd instance;
-        bool loaded;
+        readonly FullScreenState state = new FullScreenState();
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -164,22 +188,18 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = true;
-            Debug.Log("[ads] rewarded video " + adUnitId + " load");
-            Host.Post(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+            state.Load("rewarded video " + adUnitId, () => OnAdLoaded?.Invoke(this, EventArgs.Empty));
         }
 
         public bool IsLoaded()
         {
-            return loaded;
+            return state.IsLoaded;
         }
 
         public void Show()
         {
-            if (!loaded)
+            if (!state.Use("rewarded video"))
                 return;
-            loaded = false;
-            Debug.Log("[ads] rewarded video shown");
             Host.Post(() =>
             {
                 OnAdOpening?.Invoke(this, EventArgs.Empty);
