@@ -224,7 +224,10 @@ public class BathAndStitchTests : World
         b.Pointer.AddComponent<BoxCollider>();
         b.SmallBandage.transform.position = new Vector3(8, -2, 0);
         Host.Frame();
+        Host.Run(0.25f);
+        Assert.True(b.transform.localScale.x > 0.41f);
         Press(b.gameObject);
+        Host.Run(0.25f);
         Assert.Equal(0.7f, b.transform.localScale.x);
         Assert.False(On<ScaleTo>(b.gameObject));
         Host.Release();

@@ -2,7 +2,6 @@
 // showing uses it up, and each event comes on a later frame, as the real plug-in delivers them.
 // Every call is printed to the log.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -44,11 +43,8 @@ namespace GoogleMobileAds.Api
 
         public sealed class Builder
         {
-            readonly List<string> testDevices = new List<string>();
-
             public Builder AddTestDevice(string deviceId)
             {
-                testDevices.Add(deviceId);
                 return this;
             }
 

@@ -14,10 +14,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0f)
-        {
-        }
-
         public static Vector3 zero
         {
             get { return new Vector3(0f, 0f, 0f); }
@@ -59,10 +55,6 @@ namespace UnityEngine
             this.g = g;
             this.b = b;
             this.a = a;
-        }
-
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
-        {
         }
 
         public static Color white
@@ -134,8 +126,6 @@ namespace UnityEngine
 
     public enum TextAnchor
     {
-        UpperLeft,
-        MiddleCenter,
         LowerRight
     }
 
