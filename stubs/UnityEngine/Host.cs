@@ -84,7 +84,7 @@ namespace UnityEngine
                 if (!mb.started && !mb.isDestroyed && mb.enabled && mb.gameObject.activeInHierarchy)
                 {
                     mb.started = true;
-                    Call(mb, "Start", null);
+                    Call(mb, "Start");
                 }
             }
 
@@ -92,25 +92,21 @@ namespace UnityEngine
             {
                 mouseTarget = HitTest();
                 if (mouseTarget != null)
-                    mouseTarget.SendMouse("OnMouseDown");
+                    Send(mouseTarget, "OnMouseDown");
             }
             else if (mouseTarget != null && !releaseNext)
             {
-                mouseTarget.SendMouse("OnMouseDrag");
+                Send(mouseTarget, "OnMouseDrag");
             }
             if (releaseNext)
             {
                 releaseNext = false;
                 if (mouseTarget != null)
-                    mouseTarget.SendMouse("OnMouseUp");
+                    Send(mouseTarget, "OnMouseUp");
                 mouseTarget = null;
             }
 
-            foreach (MonoBehaviour mb in Live())
-            {
-                if (mb.started && !mb.isDestroyed && mb.enabled && mb.gameObject.activeInHierarchy)
-                    Call(mb, "Update", null);
-            }
+            SendToRunning("Update");
 
             foreach (Action action in due)
                 action();
@@ -126,16 +122,12 @@ namespace UnityEngine
                 }
                 else
                 {
-                    Call(t.owner, t.method, null);
+                    Call(t.owner, t.method);
                 }
             }
 
             Labels.Clear();
-            foreach (MonoBehaviour mb in Live())
-            {
-                if (mb.started && !mb.isDestroyed && mb.enabled && mb.gameObject.activeInHierarchy)
-                    Call(mb, "OnGUI", null);
-            }
+            SendToRunning("OnGUI");
             pressThisFrame = false;
 
             if (pendingLoad != null)
@@ -187,6 +179,16 @@ namespace UnityEngine
             return objects.ToArray().SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
         }
 
+        /// <summary>Sends a message to every started, enabled script on an active object.</summary>
+        static void SendToRunning(string message)
+        {
+            foreach (MonoBehaviour mb in Live())
+            {
+                if (mb.started && !mb.isDestroyed && mb.enabled && mb.gameObject.activeInHierarchy)
+                    Call(mb, message);
+            }
+        }
+
         static void WakePending()
         {
             MonoBehaviour next;
@@ -200,9 +202,9 @@ namespace UnityEngine
             if (mb.isDestroyed)
                 return;
             mb.awake = true;
-            Call(mb, "Awake", null);
+            Call(mb, "Awake");
             if (!mb.isDestroyed && mb.enabled && mb.gameObject.activeInHierarchy)
-                Call(mb, "OnEnable", null);
+                Call(mb, "OnEnable");
         }
 
         /// <summary>Sends OnEnable or OnDisable where an object's activity in the hierarchy changed.</summary>
@@ -220,21 +222,24 @@ namespace UnityEngine
                         continue;
                     if (now && !mb.awake)
                         Wake(mb);
-                    else if (mb.awake && mb.enabled && mb.gameObject.activeInHierarchy == now)
-                        Call(mb, now ? "OnEnable" : "OnDisable", null);
+                    else if (mb.awake && mb.enabled)
+                        Call(mb, now ? "OnEnable" : "OnDisable");
                 }
             }
             foreach (Transform child in go.transform.children.ToArray())
                 Refresh(child.gameObject);
         }
 
-        static void SendMouse(this GameObject go, string message)
+        /// <summary>Calls the message on each script of the object; false when none has it.</summary>
+        internal static bool Send(GameObject go, string message)
         {
+            bool received = false;
             foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToArray())
             {
                 if (!mb.isDestroyed)
-                    Call(mb, message, null);
+                    received |= Call(mb, message);
             }
+            return received;
         }
 
         /// <summary>The nearest active object whose enabled box collider holds the mouse point.</summary>
@@ -276,16 +281,14 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a script message by name, as Unity does; false when the script has none.</summary>
-        internal static bool Call(MonoBehaviour mb, string name, object arg)
+        internal static bool Call(MonoBehaviour mb, string name)
         {
-            MethodInfo m = arg != null ? Find(mb.GetType(), name, 1) ?? Find(mb.GetType(), name, 0) : Find(mb.GetType(), name, 0);
+            MethodInfo m = Find(mb.GetType(), name, 0);
             if (m == null)
                 return false;
             try
             {
-                object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null);
-                if (result is IEnumerator routine)
-                    Step(new Timer { owner = mb, routine = routine });
+                m.Invoke(mb, null);
             }
             catch (TargetInvocationException e)
             {

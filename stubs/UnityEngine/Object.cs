@@ -156,13 +156,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            bool received = false;
-            foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToArray())
-            {
-                if (!mb.isDestroyed)
-                    received |= Host.Call(mb, methodName, null);
-            }
-            if (!received)
+            if (!Host.Send(this, methodName))
                 Debug.Log("SendMessage " + methodName + " has no receiver on " + name);
         }
 
@@ -228,7 +222,7 @@ namespace UnityEngine
                     return;
                 isEnabled = value;
                 if (this is MonoBehaviour mb && mb.awake && gameObject.activeInHierarchy)
-                    Host.Call(mb, value ? "OnEnable" : "OnDisable", null);
+                    Host.Call(mb, value ? "OnEnable" : "OnDisable");
             }
         }
     }
