@@ -100,17 +100,17 @@ public class Laserdrag : MonoBehaviour
 
 
     /// <summary>
-    /// Character 1 and 2 select which face's lips are swapped; any other value swaps none but still
-    /// shows the particles and the Next button.
+    /// Character 0 (Anna) swaps the first pair of lips and 1 (Hans) the second; the particles and the
+    /// Next button show either way.
     /// </summary>
     public void AllDone()
     {
-        if (GameManager.Instance.Character == 1)
+        if (GameManager.Instance.Character == 0)
         {
             sadLips.SetActive(false);
             smileLips.SetActive(true);
         }
-        if (GameManager.Instance.Character == 2)
+        if (GameManager.Instance.Character == 1)
         {
             sadLips1.SetActive(false);
             smileLips1.SetActive(true);

@@ -123,16 +123,16 @@ public class TissuePimple : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only Character values 1 and 2 swap the lips; any other value leaves the sad lips showing.
+    /// Character 0 (Anna) smiles with the first pair of lips and 1 (Hans) with the second.
     /// </summary>
     public void OnComplete()
     {
-        if (GameManager.Instance.Character == 1)
+        if (GameManager.Instance.Character == 0)
         {
             sadLips.SetActive(false);
             smileLips.SetActive(true);
         }
-        if (GameManager.Instance.Character == 2)
+        if (GameManager.Instance.Character == 1)
         {
             sadLips1.SetActive(false);
             smileLips1.SetActive(true);

@@ -11,7 +11,7 @@ public class WrinkleSceneMain : MonoBehaviour {
 	void Start () {
 
 
-        // Character 0 and 1 choose the model here, while TissuePimple checks 1 and 2.
+        // Character 0 and 1 choose the model here.
         if (GameManager.Instance.Character == 0)
         {
             Character1.SetActive(true);

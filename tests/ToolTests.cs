@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -172,6 +173,13 @@ public class ToolTests : World
         return tool;
     }
 
+    /// <summary>Picks the character as the player does; the camera is kept across the load.</summary>
+    static void Choose(Func<CharacterSelection, Action> button)
+    {
+        UnityEngine.Object.DontDestroyOnLoad(Camera.main.gameObject);
+        Assert.Equal("Storyscene", Loads(button(Make("CharacterSelection").AddComponent<CharacterSelection>())));
+    }
+
     static GameObject Spot(GameObject go)
     {
         go.SetActive(true);
@@ -227,7 +235,7 @@ public class ToolTests : World
     [Fact]
     public void PimpleTissueFillsTheBarThenTheLipsSmile()
     {
-        GameManager.Instance.Character = 1;
+        Choose(select => select.Anna);
         GameObject tool = Wiper(2.027f, -4.2f, out TissuePimple t);
         Children(t.Pbar, 1);
         Spot(t.SprayPoint);
@@ -442,7 +450,7 @@ public class ToolTests : World
     [Fact]
     public void LaserShrinksTheScarsThenTheLipsSmile()
     {
-        GameManager.Instance.Character = 2;
+        Choose(select => select.Hans);
         Laserdrag l = Script<Laserdrag>(Tool("Laser", 2.268f, -6.62f));
         Hidden("Beam", 0, 0, l.gameObject);
         Place(l.Scars, 0, 1, typeof(BoxCollider)).SetActive(true);
