@@ -254,13 +254,20 @@ public class BathAndStitchTests : World
         w.Wound.SetActive(true);
         w.Stitches.SetActive(true);
         Host.Frame();
-        Press(w.gameObject);
-        NearAt(w.Pointer, 1, 1);
-        Assert.False(On<ScaleTo>(w.gameObject));
-        Host.Release();
-        Assert.False(w.Pointer.activeSelf);
-        Assert.True(On<ScaleTo>(w.gameObject));
-        Host.Run(0.3f);
+        for (int miss = 0; miss < 3; miss++)
+        {
+            // Picked up half way up the pulse and dropped short: the pulse keeps the resting size.
+            Host.Run(0.3f);
+            Press(w.gameObject);
+            Assert.InRange(w.transform.localScale.x, 1.05f, 1.07f);
+            NearAt(w.Pointer, 1, 1);
+            Assert.False(On<ScaleTo>(w.gameObject));
+            Host.Release();
+            Assert.False(w.Pointer.activeSelf);
+            Assert.True(On<ScaleTo>(w.gameObject));
+        }
+        Host.Run(0.5f);
+        Near(1.1f, w.transform.localScale.x, 0.005f);
 
         GameObject bandage = w.gameObject;
         DragOnto(bandage, 1, 1);
