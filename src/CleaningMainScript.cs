@@ -143,9 +143,11 @@ public class CleaningMainScript : MonoBehaviour
         Mask = GameObject.FindGameObjectsWithTag("Mask");
         Debug.Log(Mask.Length);
 
-        // Only the girl grid is shown and slid in here, even for the boy character.
-        GirlTattooGrid.SetActive(true);
-        iTween.MoveTo(GirlTattooGrid, iTween.Hash("x", -2.21f, "time", 0.7f, "easetype", iTween.EaseType.linear));
+        // Character 1 (Hans) gets the boy grid and any other value the girl grid; the chosen grid
+        // is shown and slid in.
+        GameObject tattooGrid = GameManager.Instance.Character == 1 ? BoyTattooGrid : GirlTattooGrid;
+        tattooGrid.SetActive(true);
+        iTween.MoveTo(tattooGrid, iTween.Hash("x", -2.21f, "time", 0.7f, "easetype", iTween.EaseType.linear));
         Colliders = GameObject.FindGameObjectsWithTag("Collider");
         Debug.Log(Colliders.Length);
     }

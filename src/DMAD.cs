@@ -106,6 +106,13 @@ public class DMAD : MonoBehaviour
 
     void initializeAds()
     {
+#if UNITY_IOS
+        // iOS builds request the iOS ad units through the same fields as the other platforms.
+        gPBannerID = iOSBannerID;
+        gPInterstitialID = iOSInterstitialID;
+        gPCrossPromoID = iOSCrossPromoID;
+        gPRewardedID = iOSRewardedID;
+#endif
         // The rewarded-video object is a plugin-wide singleton; handlers are attached once here
         // and the ad is reloaded through that same object.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
@@ -143,7 +150,7 @@ public class DMAD : MonoBehaviour
         }
 
         // Banners alone check isHideAds at request time; the other formats check it only when
-        // shown. Only the Google Play IDs are used, on every platform.
+        // shown. On iOS initializeAds has put the iOS IDs in these fields.
         if (gPBannerID != string.Empty && isHideAds == false)
         {
             // An enum value outside these cases leaves bannerView unchanged, and it may still be
@@ -432,8 +439,13 @@ public class DMAD : MonoBehaviour
     public string ShowRateUs()
     {
         string strURL = string.Empty;
-        // Built from bundleIdentifier; an empty identifier gives a URL with no id.
+        // iOS uses the configured game URL; elsewhere it is built from bundleIdentifier, and an
+        // empty identifier gives a URL with no id.
+#if UNITY_IOS
+        strURL = iOSGameURL;
+#else
         strURL = "market://details?id=" + ""+ bundleIdentifier;
+#endif
         return strURL;
     }
 

@@ -43,11 +43,14 @@ public class InjectionScript : MonoBehaviour
     }
 
      /// <summary>
-     /// No IsDone check, unlike mouse up, so clicking again after it is done still reshows
-     /// InjectionPoint and restarts the tweens.
+     /// Like mouse up, ignored once the injection is done, so InjectionPoint does not show again.
      /// </summary>
      void OnMouseDown()
     {
+        if (IsDone)
+        {
+            return;
+        }
         this.gameObject.GetComponent<Animator>().enabled = false;
         gameObject.transform.localScale = new Vector3(.8f, .8f, 1f);
         InjectionPoint.SetActive(true);

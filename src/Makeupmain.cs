@@ -32,9 +32,9 @@ public class Makeupmain : MonoBehaviour {
     Debug.Log(Colliders.Length);
 
     EyeShadeMask = GameObject.FindGameObjectsWithTag("EyeShadeMask");
-    Debug.Log(Mask.Length);
+    Debug.Log(EyeShadeMask.Length);
     EyeShadeColliders = GameObject.FindGameObjectsWithTag("EyeshadeCollider");
-    Debug.Log(Colliders.Length);
+    Debug.Log(EyeShadeColliders.Length);
     }
     void Update ()
     {

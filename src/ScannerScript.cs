@@ -203,9 +203,9 @@ public class ScannerScript : MonoBehaviour
         }
 
 
-        // This stays true on every later drag frame, so Invoke is queued again each frame until
-        // OnComplete sets isDragging 1.5 s later.
-        if (Count >= 4)
+        // This stays true on every later drag frame, so OnComplete is queued only while none is
+        // pending; it sets isDragging 1.5 s later.
+        if (Count >= 4 && !IsInvoking("OnComplete"))
         {
             Invoke("OnComplete", 1.5f);
         }

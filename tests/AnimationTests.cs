@@ -122,7 +122,7 @@ public class AnimationTests : World
     public void MoveToNewCallsTheTargetAtTheEndAndMovesOffScreenOnEnable()
     {
         BoneCheckUpScene receiver = Receiver();
-        moveToNew[] movers = new moveToNew[3];
+        moveToNew[] movers = new moveToNew[8];
         for (int i = 0; i < movers.Length; i++)
         {
             movers[i] = Hidden("Mover" + i, 1, 3).AddComponent<moveToNew>();
@@ -135,6 +135,13 @@ public class AnimationTests : World
         movers[0].targetFunction = "callShowNextTool";
         movers[1].MoveByFlag = movers[1].freezXpos = true;
         movers[2].MoveOutOfScreenRight = true;
+        movers[3].MoveByFlag = movers[3].freezYpos = true;
+        movers[4].MoveByFlagInLoop = movers[4].freezYpos = true;
+        movers[5].MoveByFlagInLoop = movers[5].freezXpos = true;
+        movers[6].MoveByFlag = movers[6].callFuncOnEnd = movers[6].freezYpos = true;
+        movers[7].MoveByFlag = movers[7].callFuncOnEnd = movers[7].freezXpos = true;
+        movers[6].targetObject = movers[7].targetObject = Receiver().gameObject;
+        movers[6].targetFunction = movers[7].targetFunction = "callShowNextTool";
         foreach (moveToNew m in movers)
             m.gameObject.SetActive(true);
         Host.Run(0.9f);
@@ -145,6 +152,11 @@ public class AnimationTests : World
         Assert.False(receiver.gpTools[1].activeSelf);
         NearAt(movers[1].gameObject, 1, 2);
         NearAt(movers[2].gameObject, 5, 3);
+        NearAt(movers[3].gameObject, 3, 3);
+        Near(3f, movers[4].transform.position.y);
+        Near(1f, movers[5].transform.position.x);
+        NearAt(movers[6].gameObject, 3, 3);
+        NearAt(movers[7].gameObject, 1, 2);
     }
 
     [Fact]

@@ -280,5 +280,13 @@ public class SceneTests : World
         Assert.Equal("Storyscene", Loads(Script<CleaningMainScript>().NextTattoo));
         Assert.Equal("Storyscene", Loads(Script<CleaningMainScript>().BackButton));
         Assert.Equal("MainMenu", Loads(Script<CleaningMainScript>().Home));
+
+        GameManager.Instance.Character = 1;
+        CleaningMainScript boy = Script<CleaningMainScript>();
+        boy.DesignTattoo();
+        Assert.True(boy.BoyTattooGrid.activeSelf);
+        Assert.False(boy.GirlTattooGrid.activeSelf);
+        Host.Run(0.8f);
+        Near(-2.21f, X(boy.BoyTattooGrid));
     }
 }

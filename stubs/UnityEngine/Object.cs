@@ -237,6 +237,11 @@ namespace UnityEngine
             Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.time + time });
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Host.timers.Any(t => t.owner == this && t.method == methodName);
+        }
+
         public Coroutine StartCoroutine(string methodName, object value)
         {
             IEnumerator routine = (IEnumerator)Host.Find(GetType(), methodName, 1).Invoke(this, new[] { value });
