@@ -24,6 +24,8 @@ public class EyeinjectionScript : MonoBehaviour
     }
     void OnMouseDown()
     {
+        // Like mouse up, ignored once the injection is done, so InjectionPoint does not show again.
+        if (IsDone) return;
         gameObject.GetComponent<Animator>().enabled = false;
         // Starts from 0.8 scale so the grab shows a pop to 0.9 with a tilt to 49.55 degrees.
         gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 1);
