@@ -20,9 +20,7 @@ public class BathScene : MonoBehaviour
     public void onNextButtonClick()
     {
 
-        // The saved level is read but not used, and the next button goes to LevelSelection like
-        // back.
-        var counter_ = PlayerPrefs.GetInt("GameLevel");
+        // The next button goes to LevelSelection like back.
             Application.LoadLevel("LevelSelection");
     }
 

@@ -40,9 +40,7 @@ public class CleaningScene : MonoBehaviour {
 		Application.LoadLevel("LevelSelection");
 	}
 	public void onNextButtonClick(){
-		int i;
-		// The value read here goes unused; this button loads the same scene as Back.
-		i = PlayerPrefs.GetInt ("GameLevel");
+		// Next loads the same scene as Back.
 		Application.LoadLevel("LevelSelection");
 	}
 	void Update () {
