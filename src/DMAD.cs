@@ -324,7 +324,7 @@ public class DMAD : MonoBehaviour
                 .Build();
         }
         return new AdRequest.Builder()
-            .AddTestDevice("SIMULATOR")
+            .AddTestDevice(AdRequest.TestDeviceSimulator)
             .Build();
     }
 
@@ -444,7 +444,7 @@ public class DMAD : MonoBehaviour
 #if UNITY_IOS
         strURL = iOSGameURL;
 #else
-        strURL = "market://details?id=" + ""+ bundleIdentifier;
+        strURL = "market://details?id=" + bundleIdentifier;
 #endif
         return strURL;
     }
