@@ -3,18 +3,18 @@ using UnityEngine;
 public class FadeinOut : MonoBehaviour
 {
 
-    bool isFadeOut;
+    bool isFadeIn;
     /// <summary>
-    /// Starts by lowering alpha, despite the flag name; the two flags are never both true.
+    /// Starts by lowering alpha; the two flags are never both true.
     /// </summary>
-    bool isFadein = true;
+    bool isFadeOut = true;
 	void Start () {
 		
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        if (isFadein)
+        if (isFadeOut)
         {
             gameObject.GetComponent<tk2dSprite>().color = new Color(gameObject.GetComponent<tk2dSprite>().color.r,
                         gameObject.GetComponent<tk2dSprite>().color.g,
@@ -24,11 +24,11 @@ public class FadeinOut : MonoBehaviour
             // on frame rate.
             if (gameObject.GetComponent<tk2dSprite>().color.a < .01)
             {
-                isFadein = false;
-                isFadeOut = true;
+                isFadeOut = false;
+                isFadeIn = true;
             }
         }
-        if (isFadeOut)
+        if (isFadeIn)
         {
             gameObject.GetComponent<tk2dSprite>().color = new Color(gameObject.GetComponent<tk2dSprite>().color.r,
                         gameObject.GetComponent<tk2dSprite>().color.g,
@@ -37,8 +37,8 @@ public class FadeinOut : MonoBehaviour
             // Turns around just above 0.99 so alpha stays within about 0 to 1.
             if (gameObject.GetComponent<tk2dSprite>().color.a > .99)
             {
-                isFadein = true;
-                isFadeOut = false;
+                isFadeOut = true;
+                isFadeIn = false;
             }
         }
 	}
