@@ -15,7 +15,7 @@ public class DragShower : MonoBehaviour {
 	private Vector3 screenPoint;
 	private Vector3 offset;
 	bool isComplete = false;
-	bool isDone = false;
+	bool isSoapLeft = false;
 	void OnMouseDown(){
 		ToolParticle.SetActive (false);
 		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
@@ -62,16 +62,16 @@ public class DragShower : MonoBehaviour {
 							SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color = new Color (SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.r, SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.g, SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.b, SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.a - 0.03f);
 					}
 				}
-				// isDone ends up reflecting only the last soap sprite above 0.07 alpha;
+				// isSoapLeft ends up reflecting only the last soap sprite above 0.07 alpha;
 				// isBubbleRemove then checks all of them.
 				if (SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.a > 0.7) {
-					isDone = true;
+					isSoapLeft = true;
 				} else {
-					isDone = false;
+					isSoapLeft = false;
 				}
 			}
 		}
-		if (!isDone) {
+		if (!isSoapLeft) {
 			// isComplete stops mouse-up from restarting the idle animation once rinsing has begun
 			// to finish.
 			isComplete = true;
@@ -83,13 +83,13 @@ public class DragShower : MonoBehaviour {
 		for (int i = 0; i < SoapEffect.transform.childCount; i++) {
 			// Any sprite still above 0.15 alpha keeps the step open.
 			if (SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.a > 0.15) {
-				isDone =true;
+				isSoapLeft =true;
 				break;
 			} else {
-				isDone = false;
+				isSoapLeft = false;
 			}
 		}
-		if (!isDone) {
+		if (!isSoapLeft) {
 			onComplete ();
 		}
 

@@ -19,7 +19,7 @@ public class DragSoap : MonoBehaviour {
 	private Vector3 offset;
 	bool isDrag = false;
 	bool isCollide =false;
-	bool iscomplete = false;
+	bool isIncomplete = false;
 	void OnMouseDown(){
 		if(!isCollide){
 			ToolParticle.SetActive (false);
@@ -46,13 +46,13 @@ public class DragSoap : MonoBehaviour {
 			// Every soap sprite must reach 0.9 alpha before the step ends; one lower sprite keeps
 			// it open.
 			if (SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.a < 0.9) {
-				iscomplete = true;
+				isIncomplete = true;
 				break;
 			} else {
-				iscomplete = false;
+				isIncomplete = false;
 			}
 		}
-		if (!iscomplete) {
+		if (!isIncomplete) {
 			onComplete ();
 		}
 	}
@@ -78,16 +78,16 @@ public class DragSoap : MonoBehaviour {
 					}
 
 				}
-				// Like the shower, iscomplete here tracks only the last sprite scanned; isDone
+				// Like the shower, isIncomplete here tracks only the last sprite scanned; isDone
 				// rechecks all.
 				if (SoapEffect.transform.GetChild (i).GetComponent<tk2dSprite> ().color.a < 0.9) {
-					iscomplete = true;
+					isIncomplete = true;
 				} else {
-					iscomplete = false;
+					isIncomplete = false;
 				}
 			}
 		}
-		if (!iscomplete) {
+		if (!isIncomplete) {
 			isDone ();
 		}
 
