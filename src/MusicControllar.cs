@@ -7,23 +7,23 @@ using UnityEngine;
 public class MusicControllar : MonoBehaviour
 {
     public static MusicControllar Instance;
-    MusicControllar[] _Instance;
+    MusicControllar[] controllers;
 
 
 
     private void Awake()
     {
 
-        _Instance = FindObjectsOfType<MusicControllar>();
+        controllers = FindObjectsOfType<MusicControllar>();
 
-        for (int i = 0; i < _Instance.Length; i++)
+        for (int i = 0; i < controllers.Length; i++)
         {
 
             // The newest Awake wins, so the playing music object is replaced, not kept, whenever a
             // scene with another copy loads.
-            if (_Instance[i] != this)
+            if (controllers[i] != this)
             {
-                Destroy(_Instance[i].gameObject);
+                Destroy(controllers[i].gameObject);
             }
         }
         DontDestroyOnLoad(this.gameObject);
